@@ -148,7 +148,7 @@ namespace UnityEngine
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static readonly List<(IEnumerator routine, double until)> routines = new List<(IEnumerator, double)>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        static readonly List<Action> presses = new List<Action>();
+        static readonly List<string> presses = new List<string>();
 
         public static IEnumerable<GameObject> Active => objects.Where(g => g.activeInHierarchy).ToList();
 
@@ -179,13 +179,8 @@ namespace UnityEngine
             Scenes[index]();
         }
 
-        /// <summary>Presses the active button of that name in the next frame; false when there is none.</summary>
-        public static bool Press(string name)
-        {
-            var button = GameObject.Find(name)?.GetComponent<UI.Button>();
-            if (button != null) presses.Add(button.onClick);
-            return button != null;
-        }
+        /// <summary>Presses the button of that name in the next frame, if it is active then.</summary>
+        public static void Press(string name) => presses.Add(name);
 
         public static void Key(KeyCode k) => key = k;
 
@@ -201,7 +196,7 @@ namespace UnityEngine
             time += Time.deltaTime;
             var live = Behaviours();
             foreach (var b in live.Where(started.Add)) Send(b, "Start");
-            presses.ForEach(p => p?.Invoke());
+            presses.ForEach(p => GameObject.Find(p)?.GetComponent<UI.Button>()?.onClick?.Invoke());
             presses.Clear();
             foreach (var b in live) Send(b, "Update");
             var due = routines.FindAll(r => time > r.until);
