@@ -39,6 +39,7 @@ public class MoveRandom : MonoBehaviour
         open.SetActive(false);
         blank.SetActive(false);
         retry.SetActive(false);
+        StartCoroutine(MoveObject());
 
 
 
@@ -46,7 +47,7 @@ public class MoveRandom : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing shown starts this coroutine; once running it loops for as long as the object lives.
+    /// Start starts this coroutine; it loops for as long as the object lives.
     /// </summary>
     IEnumerator MoveObject()
     {

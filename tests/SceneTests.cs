@@ -251,4 +251,22 @@ public class SceneTests
             Assert.Equal(name, text.text);
         }
     }
+
+    [Fact]
+    public void BeagleTakesARandomStepAfterASecond()
+    {
+        Player.Load(7);
+        var beagle = GameObject.Find("beagle");
+        var body = beagle.GetComponent<Rigidbody>();
+        int frames = 0;
+        for (; body.velocity.y == 0 && frames < 70; frames++) Player.Frame();
+        Assert.InRange(frames, 60, 62);
+        var step = body.velocity;
+        Assert.Equal(3, step.y);
+        Assert.InRange(step.x, -1, 1);
+        Assert.InRange(step.z, -1, 1);
+        // The heading from +z toward the step, with the sign of its x.
+        float heading = Math.Sign(step.x) * MathF.Asin(Math.Abs(step.x) / MathF.Sqrt(step.x * step.x + step.z * step.z)) * 180 / MathF.PI;
+        Assert.Equal((heading + 360) % 360, beagle.transform.localEulerAngles.y, 3);
+    }
 }
