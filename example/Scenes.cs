@@ -108,8 +108,9 @@ public static class Scenes
         wave.velocity = 1;
         Box(Traced("ball", 0), 2, 2, 2);
         // The transmitted spot runs from the first barrier at 100 and is removed past 200.
-        Box(Make("wall", 100), 2, 400, 10, true).AddComponent<limit2>().spot = Spot();
-        Box(Make("wbll", 150), 2, 400, 10, true).AddComponent<limit3>().spot = Spot();
+        var spot = Spot();
+        Box(Make("wall", 100), 2, 400, 10, true).AddComponent<limit2>().spot = spot;
+        Box(Make("wbll", 150), 2, 400, 10, true).AddComponent<limit3>().spot = spot;
         Buttons(wave.Click, wave.plusL, wave.MinusL, wave.obser, wave.rset);
     }
 

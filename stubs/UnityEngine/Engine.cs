@@ -195,7 +195,8 @@ namespace UnityEngine
             Time.deltaTime = 1 / 60f * Time.timeScale;
             time += Time.deltaTime;
             var live = Behaviours();
-            foreach (var b in live.Where(started.Add)) Send(b, "Start");
+            foreach (var b in live)
+                if (started.Add(b)) Send(b, "Start");
             presses.ForEach(p => GameObject.Find(p)?.GetComponent<UI.Button>()?.onClick?.Invoke());
             presses.Clear();
             foreach (var b in live) Send(b, "Update");

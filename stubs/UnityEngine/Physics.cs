@@ -67,8 +67,8 @@ namespace UnityEngine
             hit = new RaycastHit
             {
                 collider = Player.Active.SelectMany(g => g.components.OfType<Collider>())
-                    .Where(c => c.Distance(origin, direction) != null)
-                    .OrderBy(c => c.Distance(origin, direction)).FirstOrDefault()
+                    .Select(c => (c, distance: c.Distance(origin, direction)))
+                    .Where(h => h.distance != null).OrderBy(h => h.distance).FirstOrDefault().c
             };
             return hit.collider != null;
         }
