@@ -35,8 +35,8 @@ public class limit2 : MonoBehaviour
         if (GameObject.FindGameObjectWithTag("rej") != null)
         {
             GameObject go = GameObject.FindGameObjectWithTag("rej");
-            // The reflected curve has no -50 offset. It is removed below x = -50.
-            go.transform.position = new Vector3(go.transform.position.x - func.velocity, func.amplitude  * Mathf.Sin(func.wavelength * go.transform.position.x * func.radian), go.transform.position.z);
+            // The reflected curve has the same /10 stretch and -50 offset. It is removed below x = -50.
+            go.transform.position = new Vector3(go.transform.position.x - func.velocity, func.amplitude  * Mathf.Sin(func.wavelength * go.transform.position.x * func.radian / 10) - 50, go.transform.position.z);
             if (go.transform.position.x < -50)
             {
                 Destroy(go);

@@ -194,6 +194,10 @@ public class SceneTests
         var at = new Vector3(At("wbll").x, -50, 0);
         Assert.Equal(at, GameObject.FindGameObjectWithTag("thrr").transform.position);
         Assert.Equal(at, GameObject.FindGameObjectWithTag("rejj").transform.position);
+
+        // The spot reflected at the first barrier goes left on the transmitted spot's curve, 50 below.
+        for (GameObject back; (back = GameObject.FindGameObjectWithTag("rej")) != null; Player.Frame())
+            Assert.InRange(back.transform.position.y, -60, -30);
     }
 
     [Fact]
