@@ -84,7 +84,7 @@ public class unlimited : MonoBehaviour
             }
            
         }
-        if (obsint == 2)
+        if (obsint == 2 && lining == 1)
         {
            
             if (ball.transform.position.x > goalx)
