@@ -16,7 +16,7 @@ public class MoveRandom : MonoBehaviour
     GameObject blank;
     GameObject startb;
     GameObject retry;
-    GameObject redwalt;
+    GameObject redwallt;
 
 
     float dir1;
@@ -32,7 +32,7 @@ public class MoveRandom : MonoBehaviour
         blank = GameObject.Find("blank");
         startb = GameObject.Find("start");
         retry = GameObject.Find("retry");
-        redwalt = GameObject.Find("redwallt");
+        redwallt = GameObject.Find("redwallt");
 
         // The objects are looked up before they are hidden, because GameObject.Find does not
         // return inactive objects.
@@ -120,7 +120,7 @@ public class MoveRandom : MonoBehaviour
         startb.SetActive(false);
         blank.SetActive(true);
         yield return new WaitForSeconds(2f);
-        redwalt.SetActive(false);
+        redwallt.SetActive(false);
         // This makes 200 steps of 0.1, moving the wall 20 units over at least 2 seconds, since
         // each wait lasts at least one frame.
         for (int i = 0; i<200; i++)
@@ -150,7 +150,7 @@ public class MoveRandom : MonoBehaviour
         }
         // start 2 stops Update from pinning the roof, so the forces below can move it.
         start = 2;
-        redwalt.SetActive(true);
+        redwallt.SetActive(true);
 
         roof.GetComponent<Rigidbody>().AddForceAtPosition(Vector3.up * 100f, new Vector3(2, 2, 0));
         yield return new WaitForSeconds(1.5f);
