@@ -57,23 +57,23 @@ public class MoveRandom : MonoBehaviour
             dir1 = Random.Range(-1f, 1f);
             dir2 = Random.Range(-1f, 1f);
 
-            float temp;
+            float sign;
 
             if (dir1 <0)
             {
-                temp = -1;
+                sign = -1;
             }
             else
             {
-                temp = 1;
+                sign = 1;
             }
             yield return new WaitForSeconds(1f);
 
-                // Asin(|dir1|/distance) is the angle from +z in the range 0..90 degrees, and temp
+                // Asin(|dir1|/distance) is the angle from +z in the range 0..90 degrees, and sign
                 // gives it the sign of dir1. For dir1 = dir2 = 0.5 this gives 45. If both are 0,
                 // distance is 0 and the angle is NaN.
                 float distance = Mathf.Sqrt(Mathf.Pow(dir1, 2) + Mathf.Pow(dir2, 2));
-                transform.localEulerAngles = new Vector3(0, temp * Mathf.Asin(Mathf.Abs(dir1) / distance) * 180 / Mathf.PI, 0);
+                transform.localEulerAngles = new Vector3(0, sign * Mathf.Asin(Mathf.Abs(dir1) / distance) * 180 / Mathf.PI, 0);
                 transform.position = transform.position + transform.forward * 0.1f;
                 // The 3 on y gives the body an upward hop on each step.
                 Beagle.velocity = new Vector3(dir1, 3, dir2);
