@@ -14,7 +14,7 @@ public class length : MonoBehaviour
     public float amplitude;
     public float wavelength;
     public float velocity;
-    float temp;
+    float startWavelength;
 
     float yst;
     float xst;
@@ -45,10 +45,10 @@ public class length : MonoBehaviour
 
         xst = ball.transform.position.x;
         yst = ball.transform.position.y;
-        // temp keeps the inspector wavelength so that plusN can always divide the original value,
-        // not one already divided.
-        temp = wavelength;
-        nst = temp;
+        // startWavelength keeps the inspector wavelength so that plusN can always divide the
+        // original value, not one already divided.
+        startWavelength = wavelength;
+        nst = startWavelength;
 
         randomvar = 1f;
     }
@@ -120,9 +120,9 @@ public class length : MonoBehaviour
         ball.GetComponent<TrailRenderer>().Clear();
         bbll.GetComponent<TrailRenderer>().Clear();
         num++;
-        // With temp = 2, pressing plusN gives 2/2 = 1 and then 2/3, so the label 4/wavelength
-        // reads 2L, 4L, 6L and so on.
-        wavelength = temp;
+        // With startWavelength = 2, pressing plusN gives 2/2 = 1 and then 2/3, so the label
+        // 4/wavelength reads 2L, 4L, 6L and so on.
+        wavelength = startWavelength;
         wavelength = wavelength / num;
 
     }
@@ -133,7 +133,7 @@ public class length : MonoBehaviour
 
         ball.GetComponent<TrailRenderer>().Clear();
         bbll.GetComponent<TrailRenderer>().Clear();
-        // This sets a fixed wavelength of 2 and does not restore temp.
+        // This sets a fixed wavelength of 2 and does not restore startWavelength.
         num = 1;
         wavelength = 2f;
 
