@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job played through the example's scene list and the stand-in's frames.</summary>
+/// <summary>Each scene played through the example's scene list and the stand-in's frames.</summary>
 public class SceneTests
 {
     public SceneTests() => Scenes.Install();
